@@ -260,11 +260,10 @@ namespace System.Workflow.Activities
                 }
                 foreach (EventInfo eventInfo in interfaceType.GetEvents())
                 {
-                    Type type = interfaceType;
                     string eventName = eventInfo.Name;
                     EventHandler<ExternalDataEventArgs> handler = delegate(object sender, ExternalDataEventArgs e)
                     {
-                        this.Deliver(type, eventName, e);
+                        this.Deliver(interfaceType, eventName, e);
                     };
                     eventInfo.AddEventHandler(service, Delegate.CreateDelegate(eventInfo.EventHandlerType, handler.Target, handler.Method));
                 }
